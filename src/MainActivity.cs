@@ -16,7 +16,7 @@ using System;
 
 namespace LanleDex.Lx.Droid.Activities
 {
-    [Activity(Theme = "@style/MyTheme", LaunchMode = LaunchMode.SingleTask, ConfigurationChanges = (ConfigChanges.Orientation | ConfigChanges.ScreenSize))]
+    [Activity(MainLauncher = true, Theme = "@style/MyTheme", LaunchMode = LaunchMode.SingleTask, ConfigurationChanges = (ConfigChanges.Orientation | ConfigChanges.ScreenSize))]
     [IntentFilter(new[] { Intent.ActionView },
      Categories = new[] { Intent.CategoryDefault, Intent.CategoryBrowsable },
  DataScheme = "http", DataHost = "www.magazine-site.example", DataPathPrefix = "/")]

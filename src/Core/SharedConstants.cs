@@ -1,0 +1,7 @@
+namespace LanleDex.Core
+{
+    public static class SharedConstants
+    {
+        public const string MAIN_CHANNEL = "main";
+    }
+}
