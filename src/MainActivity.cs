@@ -80,7 +80,7 @@ namespace LanleDex.Lx.Droid.Activities
             webView.Settings.UserAgentString += " Lx App v." + versionName;
             webView.SetWebViewClient(new MyWebViewClient("https://www.magazine-site.example/") { });
             webView.SetWebChromeClient(new MyWebChromeClient(progressBar, "path_url"));
-            webView.LoadUrl("https://www.magazine-site.example/");
+            webView.LoadUrl(Intent?.Data?.ToString() ?? "https://www.magazine-site.example/");
 
             if (SettingsManager.GetGlobalNotifications)
             {
@@ -150,6 +150,10 @@ namespace LanleDex.Lx.Droid.Activities
         {
             base.OnNewIntent(intent);
             Intent = intent;
+            if (intent.Data != null)
+            {
+                webView.LoadUrl(intent.Data.ToString());
+            }
         }
 
         protected override void OnResume()
@@ -168,7 +172,7 @@ namespace LanleDex.Lx.Droid.Activities
 
             if (NotificationSettings.ShowBrowser)
             {
-                var uri = Android.Net.Uri.Parse(NotificationSettings.NotificationUrl);
+                var uri = Android.Net.Uri.Parse(NotificationSettings.NotificationUrl ?? webView.Url);
                 var intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
             }
