@@ -78,7 +78,7 @@ namespace LanleDex.Lx.Droid.Activities
             webView.Settings.DomStorageEnabled = true;
             var versionName = PackageManager.GetPackageInfo(PackageName, 0).VersionName;
             webView.Settings.UserAgentString += " Lx App v." + versionName;
-            webView.SetWebViewClient(new MyWebViewClient("https://www.magazine-site.example/") { });
+            webView.SetWebViewClient(new MyWebViewClient("https://www.magazine-site.example/"));
             webView.SetWebChromeClient(new MyWebChromeClient(progressBar, "path_url"));
             webView.LoadUrl(Intent?.Data?.ToString() ?? "https://www.magazine-site.example/");
 
@@ -94,7 +94,7 @@ namespace LanleDex.Lx.Droid.Activities
             }
         }
 
-        void HandleNotification(Com.OneSignal.Abstractions.OSNotification notification)
+        void HandleNotification(OSNotification notification)
         {
             try
             {
@@ -134,11 +134,11 @@ namespace LanleDex.Lx.Droid.Activities
             }
             catch (Exception ex)
             {
-                System.Console.WriteLine(ex.StackTrace);
+                Console.WriteLine(ex.StackTrace);
             }
         }
 
-        void HandleNotificationOpened(Com.OneSignal.Abstractions.OSNotificationOpenedResult notification)
+        void HandleNotificationOpened(OSNotificationOpenedResult notification)
         {
             if (notification != null && notification.notification != null)
             {
