@@ -118,9 +118,9 @@ namespace LanleDex.Lx.Droid.Activities
                         }
                     }
 
-                    if (data.TryGetValue("actionSelected", out object value2) && value2 != null)
+                    if (data.TryGetValue("actionSelected", out object action) && action != null)
                     {
-                        switch (value2.ToString())
+                        switch (action.ToString())
                         {
                             case "share_button":
                                 NotificationSettings.ShowShareInformation = true;
@@ -138,11 +138,11 @@ namespace LanleDex.Lx.Droid.Activities
             }
         }
 
-        void HandleNotificationOpened(OSNotificationOpenedResult notification)
+        void HandleNotificationOpened(OSNotificationOpenedResult result)
         {
-            if (notification != null && notification.notification != null)
+            if (result != null && result.notification != null)
             {
-                HandleNotification(notification.notification);
+                HandleNotification(result.notification);
             }
         }
 
